@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
-using System.ComponentModel;
 using System.CodeDom.Compiler;
 using Welririx.Core.Attributes;
 using Welririx.Core.Data;

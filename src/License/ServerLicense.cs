@@ -9,11 +9,9 @@ using System.Diagnostics.CodeAnalysis;
 using Welririx.Core; 
 using Welririx.Core.Data; 
 using Welririx.Core.Business; 
-using Welririx.Core.Collections; 
 using Welririx.Core.Attributes; 
 using Welririx.Core.AccessControl; 
 using Welririx.Core.Data.Paging; 
-using Welririx.Core.Framework.Authentication;
 
 namespace Welririx.Core.License { 
 	[Serializable]

@@ -3,12 +3,9 @@ using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.Security;
 using Welririx.Core.License;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Localization;
-using Welririx.Core.Logger;
-using Welririx.Collections;
 
 using Infor.Security.Cryptography;
 

@@ -4,15 +4,10 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.CodeDom.Compiler;
-using System.ComponentModel;
 using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Data;
 using Welririx.Core.Business;
-using Welririx.Core.Environment;
-using Welririx.Core.Relationship;
-using Welririx.Core.Search;
-using Welririx.Core.Crypto;
 using Welririx.Core.AccessControl;
 
 namespace Welririx.Core.License

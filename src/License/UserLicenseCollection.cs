@@ -9,12 +9,8 @@ using Welririx.Core.Business;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Paging;
 using Welririx.Core.Localization;
-using Welririx.Core.Logging;
-using Welririx.Core.Listings;
 using Welririx.Core.License;
 using Welririx.Core.AccessControl;
-using Welririx.Core.Security;
-using Welririx.Collections;
 
 namespace Welririx.Core.License
 {

@@ -5,16 +5,12 @@ using System.ComponentModel;
 
 using Welririx.Core;
 using Welririx.Core.Attributes;
-using Welririx.Collections;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Paging;
 using Welririx.Core.Localization;
-using Welririx.Core.Logging;
-using Welririx.Core.Listings;
 using Welririx.Core.License;
 using Welririx.Core.AccessControl;
-using Welririx.Core.Security;
 
 namespace Welririx.Core.License
 {

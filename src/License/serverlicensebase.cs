@@ -1,13 +1,9 @@
 using System;
 using System.Runtime.Serialization;
 using Welririx.Core;
-using Welririx.Core.Common;
 using Welririx.Core.Data;
 using Welririx.Core.Business;
-using Welririx.Core.Security.Authorization;
 using Welririx.Core.Attributes;
-using Welririx.Core.Configuration;
-using Welririx.Core.Company;
 namespace Welririx.Core.License
 {
 	/// <summary>

@@ -3,13 +3,8 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
 using Welririx.Core;
-using Welririx.Core.Utility;
-using Welririx.Core.Cultures;
 using Welririx.Core.Attributes;
 using Welririx.Core.Data;
-using Welririx.Core.Security.Contract;
-using Welririx.Core.Security.Objects;
-using Welririx.Core.Security.Objects.Access;
 using Welririx.Core.Business;
 using Welririx.Core.Data.Paging;
 using Infor.Security.Cryptography;
@@ -22,7 +17,7 @@ namespace Welririx.Core.License.Audit
 	/// methods for its manipulation. 
 	/// </summary>
 	[Serializable()]
-	public class Detail : DetailBase
+	public class Detail : DetailBase, IDetail
 	{
 		#region Save Point Constants
 		/// <summary>

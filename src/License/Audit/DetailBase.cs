@@ -1,6 +1,5 @@
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
-using Welririx.Core.Common;
 using Welririx.Core.Data;
 using System;
 using System.Runtime.Serialization;

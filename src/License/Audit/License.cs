@@ -10,7 +10,6 @@ namespace Welririx.Core.License.Audit
 	using Welririx.Core.Attributes;
 	using Welririx.Core.Data;
 	using Welririx.Core.Business;
-	using Welririx.Utility;
 	using Infor.Security.Cryptography;
 
 	/// <summary>

@@ -4,13 +4,11 @@ namespace Welririx.Core.License.Audit
 	using System.Runtime.Serialization;
 	using System.Diagnostics.CodeAnalysis;
 	using System.CodeDom.Compiler;
-	using System.ComponentModel;
 	using System.Security.Permissions;
 	using Welririx.Core;
 	using Welririx.Core.Attributes;
 	using Welririx.Core.Data;
 	using Welririx.Core.Business;
-	using Welririx.Utility;
 	using Infor.Security.Cryptography;
 
 	/// <summary>

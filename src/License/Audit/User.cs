@@ -286,7 +286,7 @@ namespace Welririx.Core.License.Audit
                     this.Log("Started. Type={0} LastUpdated={1} Next Check={2}", new object[] { type, information.LastUpdated, nextCheck });
                     // LastUpdated is moved forward before the database work, so a failure further
                     // down still holds off the next postback for five minutes.
-                    this.SetInformation(context, information, i => (i.LastUpdated = new DateTime?(nextCheck)));
+                    this.SetInformation(context, information, i => i.LastUpdated = new DateTime?(nextCheck));
                     if (!information.IsAuditStarted)
                     {
                         // IsAuditStarted is set before the records are written. If adding them
