@@ -73,11 +73,11 @@ namespace Welririx.Core.License.Tests
                 "n", name, "t", type, "c", Content(Agency, contentName ?? name, type, count, expire)).Rows[0][0]);
         }
 
-        public void AssignServer(int licKey, string licName)
+        public void AssignServer(int licKey, string licName, string host = Host)
         {
             Exec("INSERT INTO core_license.serverlicense (serverlicensekey, licensekey, servername, proccount, encryptcontent) "
                 + "VALUES (nextval('core_license.zeq_serverlicense'), @k, @h, 1, @c)",
-                "k", licKey, "h", Host, "c", new ServerLicense().getEncryptStr(Host, 1, licName, Agency));
+                "k", licKey, "h", host, "c", new ServerLicense().getEncryptStr(host, 1, licName, Agency));
         }
 
         public void AssignUser(int licKey, string licName)
