@@ -23,7 +23,7 @@ namespace Welririx.Core.License.Tests
         {
             if (ServerApplication.AgencyID == 0)
             {
-                Environment.SetEnvironmentVariable("WELRIRIX_AGENCY_ID", "7031");
+                Environment.SetEnvironmentVariable("WELRIRIX_AGENCY_ID", "4711");
             }
             Provider = new CDBProvider(Environment.GetEnvironmentVariable("WELRIRIX_CONNECTION")
                 ?? "Host=localhost;Username=welririx;Password=welririx;Database=welririx");
