@@ -52,7 +52,7 @@ namespace Welririx.Core.License {
 					myResult += base.RollBackTransaction("A_1056_3012");
 				}
 			}
-			catch (Exception exc) { myResult += base.RollBackTransaction("A_1056_3012"); myResult += new Result(2033, ResultSeverity.Error, exc); }
+			catch (Exception exc) { myResult += base.RollBackTransaction("A_1056_3012"); myResult += new Result(2031, ResultSeverity.Error, exc); }
 			return myResult; 
 		}
 

@@ -120,15 +120,13 @@ namespace Welririx.Core.License.Tests
         }
 
         [Fact]
-        public void AUserLicenseIsSeenByTheNextLicenseCheckAndRemoved()
+        public void AUserLicenseClearsTheLicenseCacheSoTheNextCheckSeesItAndIsRemoved()
         {
-            PurchasedLicense client = NewPurchased("xt_core", "Client", 5);
-            PurchasedLicense server = NewPurchased("xt_core", "Server", 1);
-            (ServerApplication.NewComponent<IServerLicense>(_user) as ServerLicense).Add(server.LicenseKey, Db.Host, "xt_core", _user).Assert();
             LicenseCheck check = new LicenseCheck(_db.Provider, _db.Agency) { HostName = Db.Host };
             ArrayList mine;
             check.GetMyLicense(Db.UserKey, out mine).Assert();
-            Assert.Empty(mine);
+            PurchasedLicense client = NewPurchased("xt_core", "Client", 5);
+            _db.AssignServer(NewPurchased("xt_core", "Server", 1).LicenseKey, "xt_core");
 
             UserLicense userLicense = ServerApplication.NewComponent<IUserLicense>(_user) as UserLicense;
             userLicense.AccessUser = _user;

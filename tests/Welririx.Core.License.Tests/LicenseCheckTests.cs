@@ -118,5 +118,16 @@ namespace Welririx.Core.License.Tests
             new UserLicenseCollection().NumberOfaUserLicense(_db.Provider, client, out used).Assert();
             Assert.Equal(1, used);
         }
+
+        [Fact]
+        public void AQueryWithNoRowsKeepsItsTableAndADatabaseErrorIsAFailedResult()
+        {
+            System.Data.DataSet ds = null;
+            Result none = Welririx.Core.Data.DataServices.ExecSQL(_db.Provider, "SELECT * FROM core_license.license WHERE licensekey = -5", null, ref ds);
+            Assert.True(none.IsSuccess);
+            Assert.True(none.IsNoDataFound);
+            Assert.Equal(0, ds.Tables[0].Rows.Count);
+            Assert.False(Welririx.Core.Data.DataServices.ExecSQL(_db.Provider, "SELECT * FROM core_license.nowhere", null, ref ds).IsSuccess);
+        }
     }
 }

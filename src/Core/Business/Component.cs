@@ -125,7 +125,7 @@ namespace Welririx.Core.Business
             if (!Equals(field.GetValue(data), value))
             {
                 data.SetDirty(name);
-                field.SetValue(data, value);
+                field.SetValue(data, value ?? (field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null));
                 InternalOnPropertyChanged(name, value);
             }
             if (IsEmptyValue(value))
