@@ -65,6 +65,7 @@ namespace Welririx.Core.Business
             get { return _parentLinkages; }
         }
 
+        /// <summary>Validation runs on every save, so a cleared flag needs no state.</summary>
         protected bool IsValid
         {
             set { }
