@@ -200,6 +200,12 @@ namespace Welririx.Core.Business
             return Result.Success;
         }
 
+        /// <summary>The columns that have a value.</summary>
+        internal IEnumerable<string> SetColumns
+        {
+            get { return DataColumns.Where(c => !IsNull(c)); }
+        }
+
         private IEnumerable<string> DataColumns
         {
             get
@@ -216,7 +222,7 @@ namespace Welririx.Core.Business
         }
 
         /// <summary>WHERE clause and parameters for the given columns at their current values.</summary>
-        private string Where(IEnumerable<string> columns, DBParameterCollection parameters)
+        internal string Where(IEnumerable<string> columns, DBParameterCollection parameters)
         {
             return string.Join(" AND ", columns.Select(c =>
             {
@@ -540,7 +546,7 @@ namespace Welririx.Core.Business
                 {
                     return result;
                 }
-                List<string> columns = DataColumns.Where(c => !IsNull(c)).ToList();
+                List<string> columns = SetColumns.ToList();
                 DBParameterCollection parameters = new DBParameterCollection();
                 foreach (string c in columns)
                 {
@@ -672,7 +678,7 @@ namespace Welririx.Core.Business
         /// <summary>Writes each column that has a value as an element.</summary>
         public void WriteXml(XmlWriter writer)
         {
-            foreach (string column in DataColumns.Where(c => !IsNull(c)))
+            foreach (string column in SetColumns)
             {
                 writer.WriteElementString(column, Convert.ToString(RawValue(column), System.Globalization.CultureInfo.InvariantCulture));
             }

@@ -46,20 +46,10 @@ namespace Welririx.Core.Business
 
         private Result LoadItems()
         {
-            SchemaTable schema = Schema;
-            IComponentData data = UnderlyingDataStore;
+            List<string> filters = SetColumns.ToList();
             DBParameterCollection parameters = new DBParameterCollection();
-            List<string> filters = new List<string>();
-            foreach (string column in schema.Columns.Keys.Cast<string>().OrderBy(c => c))
-            {
-                if (data.GetColumnIndex(column) >= 0 && !data.IsNull(column))
-                {
-                    parameters.Add(column, RawValue(column));
-                    filters.Add(column + " = @" + column);
-                }
-            }
-            string sql = "SELECT * FROM " + schema.QualifiedName
-                + (filters.Count > 0 ? " WHERE " + string.Join(" AND ", filters) : "")
+            string sql = "SELECT * FROM " + Schema.QualifiedName
+                + (filters.Count > 0 ? " WHERE " + Where(filters, parameters) : "")
                 + " ORDER BY " + string.Join(", ", KeyColumns.Select(k => k.Column));
             DataSet ds = null;
             Result result = DataServices.ExecSQL(ComponentProvider, sql, parameters, ref ds);

@@ -50,7 +50,7 @@ namespace Welririx.Core.Data
                 && string.Equals(t.CommonID, commonId, StringComparison.OrdinalIgnoreCase));
         }
 
-        private static Result Unknown(string what)
+        internal static Result Unknown(string what)
         {
             return new Result(2037, ResultSeverity.Error, "Unknown common ID " + what);
         }
@@ -179,7 +179,7 @@ namespace Welririx.Core.Data
                 SchemaColumn column = operative.Resolve(_schema, out qualified);
                 if (column == null)
                 {
-                    return new Result(2037, ResultSeverity.Error, "Unknown common ID " + operative.Path);
+                    return SchemaLoader.Unknown(operative.Path);
                 }
                 if (select.Contains(operative))
                 {
