@@ -22,7 +22,7 @@ namespace Welririx.Core.License
             }
 
             DateTime day = (DateTime) licInfo["Expire"];
-            string strExpireDay = day.ToString();
+            string strExpireDay = day.ToString(new System.Globalization.CultureInfo("en-US", false));
             string strMyLic = licInfo["Agency"] + "|" + licInfo["Name"] + "|" + licInfo["Type"] + "|" + licInfo["Licnumber"]
                 + "|" + strExpireDay;
             LicenseEncryption le = new LicenseEncryption();
@@ -47,7 +47,7 @@ namespace Welririx.Core.License
                 licInfo.Add("Name", licStru.LicenseName);
                 licInfo.Add("Type", licStru.LicenseType);
                 licInfo.Add("Licnumber", licStru.NumberLicense);
-                licInfo.Add("Expire", DateTime.Parse(licStru.ExpireDay));
+                licInfo.Add("Expire", DateTime.Parse(licStru.ExpireDay, new System.Globalization.CultureInfo("en-US", false)));
 #pragma warning restore 612
             }
             catch (Exception e)

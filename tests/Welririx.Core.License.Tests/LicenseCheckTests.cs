@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace Welririx.Core.License.Tests
@@ -14,13 +16,22 @@ namespace Welririx.Core.License.Tests
         }
 
         [Fact]
-        public void PurchasedAndExpiredLicensesSplitOnTheRealDate()
+        public void PurchasedAndExpiredLicensesSplitOnTheRealDateInAnyCulture()
         {
-            int current = _db.License("xt_current", "Client", 3, DateTime.Now.AddYears(1));
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            int current = _db.License("xt_current", "Client", 3, new DateTime(DateTime.Now.Year + 1, 1, 31));
             int expired = _db.License("xt_expired", "Client", 3, DateTime.Now.AddDays(-1));
             Hashtable purchased, old;
-            _db.Check().LoadPurchasedLicenses(out purchased).Assert();
-            _db.Check().LoadExpiredLicenses(out old).Assert();
+            try
+            {
+                _db.Check().LoadPurchasedLicenses(out purchased).Assert();
+                _db.Check().LoadExpiredLicenses(out old).Assert();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.True(purchased.ContainsKey(current));
             Assert.False(purchased.ContainsKey(expired));
             Assert.True(old.ContainsKey(expired));
