@@ -601,7 +601,7 @@ namespace Welririx.Core.License
 				reqIDErr = LicenseKey.CheckRequiredIDs();
 			}
 
-			if(LicenseKey.IsNullRec || IsNull("LICENSEKEY") || !reqIDErr.IsSuccess)
+			if(LicenseKey == null || LicenseKey.IsNullRec || IsNull("LICENSEKEY") || !reqIDErr.IsSuccess)
 			{
 				reqErr = reqErr.Add(reqIDErr);
 

@@ -68,6 +68,12 @@ namespace Welririx.Core.License.Tests
             Assert.False(result.IsSuccess);
             Assert.Equal(Errors.ErrRequiredValue + 3, result[0].Code);
             Assert.Equal(0, Rows("SELECT 1 FROM core_license.license WHERE licensename = 'xt_core'"));
+
+            ServerLicense server = ServerApplication.NewComponent<IServerLicense>(_user) as ServerLicense;
+            server.ServerName = "xt-host";
+            server.ProcessorCount = 1;
+            server.EncryptedContent = "x";
+            Assert.Equal(3012001L, server.Add()[0].Code);
         }
 
         [Fact]

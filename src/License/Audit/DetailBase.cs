@@ -346,7 +346,7 @@ namespace Welririx.Core.License.Audit
                 childResult = AuditUser.CheckRequiredIDs();
             }
 
-            if ( AuditUser.IsNullRec || IsNull("AUDITUSERKEY") || !childResult.IsSuccess )
+            if ( AuditUser == null || AuditUser.IsNullRec || IsNull("AUDITUSERKEY") || !childResult.IsSuccess )
             {
                 totalResult = totalResult.Add(childResult);
                 totalResult = totalResult.Add(new Result((int)CoreComponentResultCodes.ERROR_REQUIRED_FIELD, Welririx.Core.ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", new string[] { "AuditUser", "Detail" })));

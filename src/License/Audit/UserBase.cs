@@ -718,7 +718,7 @@ namespace Welririx.Core.License.Audit
 			}
 
 
-			if (this.User.IsNullRec || this.IsNull("USERKEY") || !oResult1.IsSuccess)
+			if (this.User == null || this.User.IsNullRec || this.IsNull("USERKEY") || !oResult1.IsSuccess)
 			{
 				oResult = oResult.Add(oResult1);
 				//ERROR (4085000) Required: This component must contain a value or child component for '{0}'.
