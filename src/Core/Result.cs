@@ -180,7 +180,7 @@ namespace Welririx.Core
         public const long ExceptionAdding = 2031;
         public const long ExceptionUpdating = 2032;
         public const long ExceptionDeleting = 2033;
-        public const long ComponentErrorInvalidValue = 28011;
+        public const long ComponentErrorInvalidValue = CoreResultCodes.Component_ErrorInvalidValue;
     }
 
     /// <summary>Framework result codes used by the generated collections.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
@@ -63,10 +62,7 @@ namespace Welririx.Core
         {
             string name = typeof(T).FullName;
             int dot = name.LastIndexOf('.');
-            Component component = (Component)Activator.CreateInstance(FindType(name.Substring(0, dot + 1) + name.Substring(dot + 2)));
-            component.ComponentProvider = user.GetProvider();
-            component.ComponentUser = user;
-            return (T)(object)component;
+            return (T)(object)Component.Make(name.Substring(0, dot + 1) + name.Substring(dot + 2), user.GetProvider(), user);
         }
     }
 }

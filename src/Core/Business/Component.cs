@@ -126,7 +126,7 @@ namespace Welririx.Core.Business
             if (!Equals(field.GetValue(data), value))
             {
                 data.SetDirty(name);
-                field.SetValue(data, value ?? (field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null));
+                field.SetValue(data, value ?? NullOf(field.FieldType));
                 InternalOnPropertyChanged(name, value);
             }
             if (IsEmptyValue(value))
@@ -152,6 +152,12 @@ namespace Welririx.Core.Business
         protected bool IsDirty(string column)
         {
             return UnderlyingDataStore.IsDirty(column);
+        }
+
+        /// <summary>What a field of type holds for no value: null, or the value type's default.</summary>
+        private static object NullOf(Type type)
+        {
+            return type.IsValueType ? Activator.CreateInstance(type) : null;
         }
 
         /// <summary>True for null, "" and the NullDefault values, and for a null component.</summary>
@@ -255,7 +261,7 @@ namespace Welririx.Core.Business
                 object value = row[column];
                 if (value is DBNull)
                 {
-                    field.SetValue(data, field.FieldType == typeof(string) ? null : Activator.CreateInstance(field.FieldType));
+                    field.SetValue(data, NullOf(field.FieldType));
                     data.SetNull(column);
                 }
                 else
@@ -294,7 +300,7 @@ namespace Welririx.Core.Business
                 DataSet ds = null;
                 Result result = DataServices.ExecSQL(ComponentProvider,
                     "SELECT * FROM " + Schema.QualifiedName + " WHERE " + Where(KeyNames, parameters), parameters, ref ds);
-                if (result.IsSuccess && ds.Tables[0].Rows.Count == 0)
+                if (result.IsSuccess && result.IsNoDataFound)
                 {
                     return new Result(2030, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidRecord", Schema.CommonID));
                 }
@@ -376,22 +382,19 @@ namespace Welririx.Core.Business
 
         #region Children
 
-        private void Adopt(Component child, string commonId)
+        /// <summary>Makes a component of the class whose full name is moniker, on provider for user.</summary>
+        internal static Component Make(string moniker, CDBProvider provider, IAccessUser user)
         {
-            child.ComponentProvider = ComponentProvider;
-            child.ComponentUser = ComponentUser;
-            child._parent = this;
-            child._parentCommonId = commonId;
+            Component made = (Component)Activator.CreateInstance(ServerApplication.FindType(moniker));
+            made.ComponentProvider = provider;
+            made.ComponentUser = user;
+            return made;
         }
 
         /// <summary>Makes a component of the class whose full name is moniker, on this component's provider.</summary>
         internal Component MakeChild(string moniker)
         {
-            Type type = ServerApplication.FindType(moniker);
-            Component child = (Component)Activator.CreateInstance(type);
-            child.ComponentProvider = ComponentProvider;
-            child.ComponentUser = ComponentUser;
-            return child;
+            return Make(moniker, ComponentProvider, ComponentUser);
         }
 
         /// <summary>Returns the child collection; [0].Code is 30 when it was made now.</summary>
@@ -415,7 +418,8 @@ namespace Welririx.Core.Business
                 return Result.Success;
             }
             Component made = MakeChild(moniker);
-            Adopt(made, commonId);
+            made._parent = this;
+            made._parentCommonId = commonId;
             child = made;
             _children[key] = child;
             return new Result(NewChildCode, ResultSeverity.Info, "New child component " + moniker);

@@ -108,7 +108,7 @@ namespace Welririx.Core.Business
     public static class Errors
     {
         public const long ErrRequiredValue = 28001;
-        public const long ErrInvalidValue = 28011;
+        public const long ErrInvalidValue = CoreResultCodes.Component_ErrorInvalidValue;
     }
 
     public enum CoreComponentResultCodes
@@ -119,7 +119,7 @@ namespace Welririx.Core.Business
 
     public enum BaseComponentResultCodes
     {
-        ERROR_INVALID_VALUE = 28011
+        ERROR_INVALID_VALUE = (int)CoreResultCodes.Component_ErrorInvalidValue
     }
 
     public enum BusinessLogicResultCodes
