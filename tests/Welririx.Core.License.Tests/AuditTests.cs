@@ -83,6 +83,18 @@ namespace Welririx.Core.License.Tests
         }
 
         [Fact]
+        public void AFirstCallThatFailsToWriteTheAuditUserIsStartedAgainByTheNextCall()
+        {
+            HttpSessionState session = NewSession();
+            _db.Exec("UPDATE core_accesscontrol.zaccusr SET username = @n WHERE usrkey = @k", "n", "xt_user_with_a_long_name", "k", Db.UserKey);
+            Assert.ThrowsAny<Exception>(() => Audit(new AccessUser(_db.Provider, Db.UserKey), AuditType.Login, session));
+            Assert.Equal(0, Rows(Db.UserKey).Rows.Count);
+            _db.Exec("UPDATE core_accesscontrol.zaccusr SET username = 'xt_user' WHERE usrkey = @k", "k", Db.UserKey);
+            Audit(new AccessUser(_db.Provider, Db.UserKey), AuditType.Logout, session);
+            Assert.Equal("xt_core", Rows(Db.UserKey).Rows[0]["licensename"]);
+        }
+
+        [Fact]
         public void WithoutASessionNothingIsWritten()
         {
             Audit(_user, AuditType.Login, null);

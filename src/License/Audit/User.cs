@@ -287,11 +287,11 @@ namespace Welririx.Core.License.Audit
                     // LastUpdated is moved forward before the database work, so a failure further
                     // down still holds off the next postback for five minutes.
                     this.SetInformation(context, information, i => i.LastUpdated = new DateTime?(nextCheck));
-                    if (!information.IsAuditStarted)
+                    if (!information.IsAuditStarted || (information.Detail == null))
                     {
-                        // IsAuditStarted is set before the records are written. If adding them
-                        // throws, later calls go to the update branch, and Detail may still be
-                        // null there.
+                        // IsAuditStarted is set before the records are written. If adding the
+                        // audit user or the detail throws, Detail stays null and the next call
+                        // starts the audit again.
                         this.SetInformation(context, information, delegate (AuditUserInformation i) {
                             i.IsAuditStarted = true;
                         });
