@@ -82,7 +82,7 @@ namespace Welririx.Core.License
                 catch (Exception e)
                 {
                     res += RollBackTransaction("A_1056_2997");
-                    res += new Result(2031,ResultSeverity.Error,e);
+                    res += new Result(ResultCode.ExceptionAdding,ResultSeverity.Error,e);
                 }
             }
             return res;
@@ -110,7 +110,7 @@ namespace Welririx.Core.License
                 catch (Exception e)
                 {
                     res += RollBackTransaction("U_1056_2997");
-                    res += new Result(2032,ResultSeverity.Error,e);
+                    res += new Result(ResultCode.ExceptionUpdating,ResultSeverity.Error,e);
                 }
             }
             return res;
@@ -138,7 +138,7 @@ namespace Welririx.Core.License
                 catch (Exception e)
                 {
                     res += RollBackTransaction("D_1056_2997");
-                    res += new Result(2033,ResultSeverity.Error,e);
+                    res += new Result(ResultCode.ExceptionDeleting,ResultSeverity.Error,e);
                 }
             }
             return res;

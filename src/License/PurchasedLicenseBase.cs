@@ -291,7 +291,7 @@ namespace Welririx.Core.License
 			{
 				IComponent newChild;
 				Result result = GetChild("Welririx.Core.License.ServerLicenseCollection", "ServerLicenseFK1", out newChild);
-				if (result[0].Code == 30)
+				if (result[0].Code == NewChildCode)
 				{
 					((IServerLicenseCollectionBase)(IServerLicenseCollection)newChild).LicenseKey = _purchasedLicenseBaseData.LICENSEKEY;
 				}
@@ -308,7 +308,7 @@ namespace Welririx.Core.License
 			{
 				IComponent newChild;
 				Result result = GetChild("Welririx.Core.License.UserLicenseCollection", "UserLicenseFK1", out newChild);
-				if (result[0].Code == 30)
+				if (result[0].Code == NewChildCode)
 				{
 					((IUserLicenseCollectionBase)(IUserLicenseCollection)newChild).License = _purchasedLicenseBaseData.LICENSEKEY;
 				}

@@ -174,7 +174,7 @@ using Welririx.Core.Business;
 						_purchasedLicenseBaseData.SetNotNull("LICENSEKEY");   
 					}
 				} else {
-					res = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+					res = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
 				}
 				break;
             default:

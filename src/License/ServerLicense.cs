@@ -52,7 +52,7 @@ namespace Welririx.Core.License {
 					myResult += base.RollBackTransaction("A_1056_3012");
 				}
 			}
-			catch (Exception exc) { myResult += base.RollBackTransaction("A_1056_3012"); myResult += new Result(2031, ResultSeverity.Error, exc); }
+			catch (Exception exc) { myResult += base.RollBackTransaction("A_1056_3012"); myResult += new Result(ResultCode.ExceptionAdding, ResultSeverity.Error, exc); }
 			return myResult; 
 		}
 
@@ -103,7 +103,7 @@ namespace Welririx.Core.License {
 					myResult += base.RollBackTransaction("U_1056_3012");
 				}
 			}
-			catch (Exception exc) { myResult += base.RollBackTransaction("U_1056_3012"); myResult += new Result(2032, ResultSeverity.Error, exc); }
+			catch (Exception exc) { myResult += base.RollBackTransaction("U_1056_3012"); myResult += new Result(ResultCode.ExceptionUpdating, ResultSeverity.Error, exc); }
 			return myResult; 
 		}
 
@@ -125,7 +125,7 @@ namespace Welririx.Core.License {
 					myResult += base.RollBackTransaction("D_1056_3012");
 				}
 			}
-			catch (Exception exc) { myResult += base.RollBackTransaction("D_1056_3012"); myResult += new Result(2033, ResultSeverity.Error, exc); }
+			catch (Exception exc) { myResult += base.RollBackTransaction("D_1056_3012"); myResult += new Result(ResultCode.ExceptionDeleting, ResultSeverity.Error, exc); }
 			return myResult; 
 		}
 	}
@@ -318,7 +318,7 @@ namespace Welririx.Core.License {
 				 			_serverLicenseBaseData.SetNotNull("LICENSEKEY");
 				 		}
 					}else{
-						myResult = new Result(28011, ResultSeverity.Error,LoadLocalString("Component_ErrorInvalidValue", new string[]{name,"System.Int32",Convert.ToString(value)}));
+						myResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error,LoadLocalString("Component_ErrorInvalidValue", new string[]{name,"System.Int32",Convert.ToString(value)}));
 					}
 					break;
 				
@@ -342,7 +342,7 @@ namespace Welririx.Core.License {
 				 			_serverLicenseBaseData.SetNotNull("SERVERLICENSEKEY");
 				 		}
 					}else{
-						myResult = new Result(28011, ResultSeverity.Error,LoadLocalString("Component_ErrorInvalidValue", new string[]{name,"System.Int32",Convert.ToString(value)}));
+						myResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error,LoadLocalString("Component_ErrorInvalidValue", new string[]{name,"System.Int32",Convert.ToString(value)}));
 					}
 					break;
 				

@@ -89,7 +89,7 @@ namespace Welririx.Core.License
                     // A throw from AddInternal or CommitTransaction lands here. The rollback runs
                     // before the exception is wrapped so the transaction is not left open.
                     ret += RollBackTransaction("A_1056_2998");
-                    ret += new Result(2031L,
+                    ret += new Result(ResultCode.ExceptionAdding,
                         ResultSeverity.Error, exc);
                 }
             }
@@ -137,7 +137,7 @@ namespace Welririx.Core.License
                 catch (Exception exc)
                 {
                     ret += RollBackTransaction("U_1056_2998");
-                    ret += new Result(2032L,
+                    ret += new Result(ResultCode.ExceptionUpdating,
                         ResultSeverity.Error, exc);
                 }
             }
@@ -170,7 +170,7 @@ namespace Welririx.Core.License
                 catch (Exception exc)
                 {
                     ret += RollBackTransaction("D_1056_2998");
-                    ret += new Result(2033L,
+                    ret += new Result(ResultCode.ExceptionDeleting,
                         ResultSeverity.Error, exc);
                 }
             }

@@ -209,7 +209,7 @@ namespace Welririx.Core.License
                     _userLicenseBaseData.SetNotNull("USRKEY");
                 }
                 oResult = GetChild("Welririx.Core.AccessControl.AccessUser", "AccessUser", ref oComponent, true);
-                if ( oResult[0].Code == 30 )
+                if ( oResult[0].Code == NewChildCode )
                 {
                     // This component was not loaded using a key AND we're creating a new child...
                     ((IAccessUserBase)((IAccessUser)oComponent)).UserKey = _userLicenseBaseData.USRKEY;
@@ -342,7 +342,7 @@ namespace Welririx.Core.License
                 {
                     oResult = GetChild("Welririx.Core.License.PurchasedLicense", "License", ref oComponent, true);
                 }
-                if ( oResult[0].Code == 30 )
+                if ( oResult[0].Code == NewChildCode )
                 {
                     // This component was not loaded using a key AND we're creating a new child...
                     ((IPurchasedLicenseBase)((IPurchasedLicense)oComponent)).LicenseKey = _userLicenseBaseData.LICENSEKEY;
@@ -527,7 +527,7 @@ namespace Welririx.Core.License
                 {
                     oResult = oResult.Add(
                         new Result(
-                            2029,
+                            (int)BusinessLogicResultCodes.PARENT_NOT_EFFECTIVE,
                             ResultSeverity.Error,
                             LoadLocalString("Component_ErrorNotEffective", "AccessUser"
                             )));
@@ -556,7 +556,7 @@ namespace Welririx.Core.License
                 {
                     oResult = oResult.Add(
                         new Result(
-                            2029,
+                            (int)BusinessLogicResultCodes.PARENT_NOT_EFFECTIVE,
                             ResultSeverity.Error,
                             LoadLocalString("Component_ErrorNotEffective", "License"
                             )));
@@ -622,7 +622,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.String", Convert.ToString(value)));
@@ -654,7 +654,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.DateTime", Convert.ToString(value)));
@@ -686,7 +686,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.String", Convert.ToString(value)));
@@ -720,7 +720,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.Int32", Convert.ToString(value)));
@@ -752,7 +752,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.String", Convert.ToString(value)));
@@ -784,7 +784,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.DateTime", Convert.ToString(value)));
@@ -818,7 +818,7 @@ namespace Welririx.Core.License
                     }
 					else
 					{
-						oResult = new Result(28011, 
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, 
 							ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name, 
 							"System.Int32", Convert.ToString(value)));

@@ -285,7 +285,7 @@ namespace Welririx.Core.License
 				//reference for the empty record will be null, so
 				//set it.
 
-				if (errs[0].Code == 30)
+				if (errs[0].Code == NewChildCode)
 				{
 					((IPurchasedLicenseBase)comp).LicenseKey = _serverLicenseBaseData.LICENSEKEY;
 				}
@@ -655,7 +655,7 @@ namespace Welririx.Core.License
 				// The parent LicenseKey must be EFFECTIVE.
 				else if(IsDirty("LICENSEKEY") && !LicenseKey.IsEffective && (LicenseKey).IsLoaded)
 				{
-					ret = ret.Add(new Result(2029, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", "LicenseKey")));
+					ret = ret.Add(new Result((int)BusinessLogicResultCodes.PARENT_NOT_EFFECTIVE, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", "LicenseKey")));
 				}
 				else
 				{
@@ -1000,7 +1000,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 
 					break;
@@ -1029,7 +1029,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
 					}
 
 					break;
@@ -1058,7 +1058,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 
 					break;
@@ -1089,7 +1089,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
 					}
 
 					break;
@@ -1118,7 +1118,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 
 					break;
@@ -1147,7 +1147,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
 					}
 
 					break;
@@ -1176,7 +1176,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int16", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int16", Convert.ToString(value)));
 					}
 
 					break;
@@ -1207,7 +1207,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
 					}
 
 					break;
@@ -1238,7 +1238,7 @@ namespace Welririx.Core.License
 					}
 					else
 					{		
-						ret = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						ret = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 
 					break;

@@ -121,7 +121,7 @@ namespace Welririx.Core.License.Audit
                 oChildLoadResult = GetChild("Welririx.Core.License.Audit.User", ("AuditUser"), ref oChild, true);
                 
                 // Since child did not already exist, set it up for foreign keyed retrieval
-                if(oChildLoadResult[0].Code == 30)
+                if(oChildLoadResult[0].Code == NewChildCode)
                 {
                     ((IUser)oChild).AuditUserKey = _detailBaseData.AUDITUSERKEY;
                 }
@@ -230,7 +230,7 @@ namespace Welririx.Core.License.Audit
             { 
                 IComponent retVal; 
                 Result result = GetChild("Welririx.Core.License.Audit.LicenseCollection", ("Licenses"), out retVal); 
-                if(result[0].Code == 30) 
+                if(result[0].Code == NewChildCode) 
                 ((ILicenseCollectionBase)retVal).Detail = _detailBaseData.DETAILSKEY; 
                 return (ILicenseCollection)retVal;
             }

@@ -148,7 +148,7 @@ namespace Welririx.Core.License.Audit
 				//  If no child was found, then just
 				//  set the child's member ref.
 				//------------------------------------
-				if(result[0].Code == 30) 
+				if(result[0].Code == NewChildCode) 
 				{
 					((IDetailBase)(IDetail)cmpChild).DetailsKey = _licenseBaseData.AUDITDETAILKEY;
 				}
@@ -375,7 +375,7 @@ namespace Welririx.Core.License.Audit
 				}
 				else if(IsDirty("AUDITDETAILKEY") && !((IComponent)Detail).IsEffective && ((IReadOnlyComponent)Detail).IsLoaded) 
 				{
-					result = result.Add(new Result(2029, ResultSeverity.ValidationError, (LoadLocalString("Component_ErrorNotEffective", new String[]{"Detail"}))));
+					result = result.Add(new Result((int)BusinessLogicResultCodes.PARENT_NOT_EFFECTIVE, ResultSeverity.ValidationError, (LoadLocalString("Component_ErrorNotEffective", new String[]{"Detail"}))));
 					
 				}
 				else
@@ -685,7 +685,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)})));
 					}
 					break;
 				case ("ADDDTTM"):
@@ -708,7 +708,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)})));
 					}
 					break;
 				case ("AUDITDETAILKEY"):
@@ -731,7 +731,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)})));
 					}
 					break;
 				case ("LICENSENAME"):
@@ -754,7 +754,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)})));
 					}
 					break;
 				case ("LICENSESKEY"):
@@ -779,7 +779,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)})));
 					}
 					break;
 				case ("MODBY"):
@@ -802,7 +802,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)})));
 					}
 					break;
 				case ("MODDTTM"):
@@ -825,7 +825,7 @@ cAUDITDETAILKEY.FKeyColName="DETAILSKEY";
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)})));
+						result = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, (LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)})));
 					}
 					break;
 				default:

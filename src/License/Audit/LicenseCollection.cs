@@ -128,7 +128,7 @@ namespace Welririx.Core.License.Audit {
                         if (IsEmptyValue(value)) { _licenseBaseData.SetNull("AUDITDETAILKEY"); }
                         else { _licenseBaseData.SetNotNull("AUDITDETAILKEY"); }
                     }
-                    else { rc = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new string[]{ name, "System.Int32", Convert.ToString(value)})); }
+                    else { rc = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new string[]{ name, "System.Int32", Convert.ToString(value)})); }
                     break;
                 case "LICENSESKEY":
                     if (value is int) {
@@ -143,7 +143,7 @@ namespace Welririx.Core.License.Audit {
                         if (IsEmptyValue(value)) { _licenseBaseData.SetNull("LICENSESKEY"); }
                         else { _licenseBaseData.SetNotNull("LICENSESKEY"); }
                     }
-                    else { rc = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new string[]{ name, "System.Int32", Convert.ToString(value)})); }
+                    else { rc = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new string[]{ name, "System.Int32", Convert.ToString(value)})); }
                     break;
                 default:
                     rc = base.SetDataValue(name, value);

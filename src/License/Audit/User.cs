@@ -109,7 +109,7 @@ namespace Welririx.Core.License.Audit
                 catch (Exception exception)
                 {
                     success = success.Add(base.RollBackTransaction("A_1042_4085"));
-                    success = success.Add(new Result(0x7ef, ResultSeverity.Error, exception));
+                    success = success.Add(new Result(ResultCode.ExceptionAdding, ResultSeverity.Error, exception));
                 }
             }
             return success;
@@ -352,7 +352,7 @@ namespace Welririx.Core.License.Audit
                 catch (Exception exception)
                 {
                     success = success.Add(base.RollBackTransaction("U_1042_4085"));
-                    success = success.Add(new Result(0x7f0, ResultSeverity.Error, exception));
+                    success = success.Add(new Result(ResultCode.ExceptionUpdating, ResultSeverity.Error, exception));
                 }
             }
             return success;

@@ -258,7 +258,7 @@ namespace Welririx.Core.License.Audit
 				Result aResult = null;
 				IComponent ic;
 				aResult = this.GetChild("Welririx.Core.License.Audit.DetailCollection", "Details", out ic);
-				if (aResult[0].Code == 30)
+				if (aResult[0].Code == NewChildCode)
 					((IDetailCollectionBase)ic).AuditUser = _userBaseData.USERSKEY;
 				return ((IDetailCollection)ic);
 			}
@@ -385,7 +385,7 @@ namespace Welririx.Core.License.Audit
 					_userBaseData.SetNotNull("USERKEY");//If it's the Null rec, this is needed for the first time through
 				}
 				aResult = this.GetChild("Welririx.Core.AccessControl.AccessUser", "User", ref ic, true);
-				if (aResult[0].Code == 30)
+				if (aResult[0].Code == NewChildCode)
 					((Welririx.Core.AccessControl.IAccessUserBase)ic).UserKey = _userBaseData.USERKEY;
 				else if (ic != null)
 				{
@@ -747,7 +747,7 @@ namespace Welririx.Core.License.Audit
 				else if (IsDirty("USERKEY") && !this.User.IsEffective && ((IReadOnlyComponent)this.User).IsLoaded)
 				{
 					//ERROR (2029) The '{0}' record is not effective.
-					oResult = oResult.Add(new Result(2029, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", new String [] {"User"})));
+					oResult = oResult.Add(new Result((int)BusinessLogicResultCodes.PARENT_NOT_EFFECTIVE, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", new String [] {"User"})));
 				}
 				else
 				{
@@ -860,7 +860,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)}));
 					}
 					break;
 				case "ADDDTTM" :
@@ -889,7 +889,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
 					}
 					break;
 				case "LASTLOGIN" :
@@ -919,7 +919,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
 					}
 					break;
 				case "LASTLOGOUT" :
@@ -949,7 +949,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
 					}
 					break;
 				case "MODBY" :
@@ -978,7 +978,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)}));
 					}
 					break;
 				case "MODDTTM" :
@@ -1008,7 +1008,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.DateTime", System.Convert.ToString(value)}));
 					}
 					break;
 				case "USERKEY" :
@@ -1043,7 +1043,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)}));
 					}
 					break;
 				case "USERNAME" :
@@ -1072,7 +1072,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.String", System.Convert.ToString(value)}));
 					}
 					break;
 				case "USERSKEY" :
@@ -1100,7 +1100,7 @@ namespace Welririx.Core.License.Audit
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)}));
+						oResult = new Result(CoreResultCodes.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new String[]{name, "System.Int32", System.Convert.ToString(value)}));
 					}
 					break;
 				default:
