@@ -43,7 +43,7 @@ namespace Welririx.Core.License.Audit
             detail.LogoutTime = currentDate.AddSeconds(5.0);
             detail.AuditUser.AuditUserKey = information.User.AuditUserKey;
             detail.ControllerAdd().Assert();
-            this.Log("Adding detail record for user session.", new object[0]);
+            this.Log("Adding detail record for user session.");
             information.Detail = detail;
             // The WELRIRIX8 account gets a detail record but no license rows. The comparison
             // ignores case.
@@ -51,7 +51,7 @@ namespace Welririx.Core.License.Audit
             {
                 this.AddLicenses(context, information);
             }
-            this.Log("Detail record for user session added.", new object[0]);
+            this.Log("Detail record for user session added.");
         }
 
         private void AddLicenses(UserAuditContext context, AuditUserInformation information)
@@ -59,10 +59,10 @@ namespace Welririx.Core.License.Audit
             LicenseCheck check = new LicenseCheck(context.CurrentUser.GetProvider(), ServerApplication.AgencyID);
             ArrayList licenses;
             check.GetMyLicense(context.CurrentUser.UserKey, out licenses).Assert();
-            this.Log("Adding licenses for detail record. License Count={0}", new object[] { licenses.Count });
+            this.Log("Adding licenses for detail record. License Count={0}", licenses.Count);
             // All license rows for a session are added under one savepoint, so a failure on any
             // name rolls back the whole set.
-            context.CurrentUser.BeginTransaction("AL_1042_4085").Assert();
+            context.CurrentUser.BeginTransaction(AddLicenseSavePoint).Assert();
             try
             {
                 License license = ServerApplication.NewComponent<ILicense>(context.CurrentUser) as License;
@@ -73,46 +73,46 @@ namespace Welririx.Core.License.Audit
                     license.LicenseKey = 0;
                     license.Detail.DetailsKey = information.Detail.DetailsKey;
                     license.LicenseName = licenseName;
-                    this.Log("Adding license {0}.", new object[] { licenseName });
+                    this.Log("Adding license {0}.", licenseName);
                     license.ControllerAdd().Assert();
                 }
-                context.CurrentUser.CommitTransaction("AL_1042_4085").Assert();
-                this.Log("Licenses added for detail record.", new object[0]);
+                context.CurrentUser.CommitTransaction(AddLicenseSavePoint).Assert();
+                this.Log("Licenses added for detail record.");
             }
             catch (Exception)
             {
-                context.CurrentUser.RollBackTransaction("AL_1042_4085").Assert();
+                context.CurrentUser.RollBackTransaction(AddLicenseSavePoint).Assert();
                 throw;
             }
         }
 
         internal Result AddUser()
         {
-            Result success = Result.Success;
+            Result result = Result.Success;
             // Any failure from the insert or the commit is returned with the rollback result added
             // to it, not thrown. Callers call Assert on the returned Result.
-            success = base.BeginTransaction("A_1042_4085");
-            if (success.IsSuccess)
+            result = base.BeginTransaction(AddSavePoint);
+            if (result.IsSuccess)
             {
                 try
                 {
-                    success = base.AddInternal();
-                    if (success.IsSuccess)
+                    result = base.AddInternal();
+                    if (result.IsSuccess)
                     {
-                        success = base.CommitTransaction("A_1042_4085");
+                        result = base.CommitTransaction(AddSavePoint);
                     }
                     else
                     {
-                        success = success.Add(base.RollBackTransaction("A_1042_4085"));
+                        result = result.Add(base.RollBackTransaction(AddSavePoint));
                     }
                 }
                 catch (Exception exception)
                 {
-                    success = success.Add(base.RollBackTransaction("A_1042_4085"));
-                    success = success.Add(new Result(ResultCode.ExceptionAdding, ResultSeverity.Error, exception));
+                    result = result.Add(base.RollBackTransaction(AddSavePoint));
+                    result = result.Add(new Result(ResultCode.ExceptionAdding, ResultSeverity.Error, exception));
                 }
             }
-            return success;
+            return result;
         }
 
         private void AddOrResetAuditUser(UserAuditContext context, AuditUserInformation information, DateTime currentDate)
@@ -134,7 +134,7 @@ namespace Welririx.Core.License.Audit
                 // own savepoints.
                 user.BatchFlags |= ComponentBatchFlags.ManualTransactionStateAndData;
                 user.UpdateUser().Assert();
-                this.Log("Initializing user auditing for this session. Resetting audit user record.", new object[0]);
+                this.Log("Initializing user auditing for this session. Resetting audit user record.");
             }
             else
             {
@@ -143,7 +143,7 @@ namespace Welririx.Core.License.Audit
                 user.UserName = user.User.UserName;
                 user.BatchFlags |= ComponentBatchFlags.ManualTransactionStateAndData;
                 user.AddUser().Assert();
-                this.Log("Initializing user auditing for this session. Adding audit user record since no previous record was found.", new object[0]);
+                this.Log("Initializing user auditing for this session. Adding audit user record since no previous record was found.");
             }
             information.User = user;
         }
@@ -275,7 +275,7 @@ namespace Welririx.Core.License.Audit
                 if (type == AuditType.PostBack)
                 {
                     this.SetInformation(context, information, delegate (AuditUserInformation i) {
-                        i.LastPostback = new DateTime?(now);
+                        i.LastPostback = now;
                     });
                 }
                 // Page postbacks are throttled: they run only once LastUpdated, which is set five
@@ -283,10 +283,10 @@ namespace Welririx.Core.License.Audit
                 // is never skipped.
                 if ((information.LastUpdated == null) || ((now >= information.LastUpdated) || (type != AuditType.PostBack)))
                 {
-                    this.Log("Started. Type={0} LastUpdated={1} Next Check={2}", new object[] { type, information.LastUpdated, nextCheck });
+                    this.Log("Started. Type={0} LastUpdated={1} Next Check={2}", type, information.LastUpdated, nextCheck);
                     // LastUpdated is moved forward before the database work, so a failure further
                     // down still holds off the next postback for five minutes.
-                    this.SetInformation(context, information, i => i.LastUpdated = new DateTime?(nextCheck));
+                    this.SetInformation(context, information, i => i.LastUpdated = nextCheck);
                     if (!information.IsAuditStarted || (information.Detail == null))
                     {
                         // IsAuditStarted is set before the records are written. If adding the
@@ -295,7 +295,7 @@ namespace Welririx.Core.License.Audit
                         this.SetInformation(context, information, delegate (AuditUserInformation i) {
                             i.IsAuditStarted = true;
                         });
-                        this.Log("Initializing user auditing for this session.", new object[0]);
+                        this.Log("Initializing user auditing for this session.");
                         this.AddOrResetAuditUser(context, information, now);
                         this.AddDetail(context, information, now);
                         // The audit user's last logout is taken from the new detail's placeholder
@@ -311,17 +311,17 @@ namespace Welririx.Core.License.Audit
                         {
                             logoutTime = information.LastPostback.Value;
                         }
-                        this.Log("Updating logout time. {0} LogoutTime={1}", new object[] { (type == AuditType.Logout) ? "Audit type is Logout. LastPostback time used instead to ensure accuracy." : "Using current date time.", logoutTime });
+                        this.Log("Updating logout time. {0} LogoutTime={1}", (type == AuditType.Logout) ? "Audit type is Logout. LastPostback time used instead to ensure accuracy." : "Using current date time.", logoutTime);
                         this.UpdateDetail(information, logoutTime);
                         this.UpdateAuditUser(information, logoutTime);
                     }
                     this.SetInformation(context, information);
-                    this.Log("Completed.", new object[0]);
+                    this.Log("Completed.");
                 }
             }
             else
             {
-                this.Log("Auditing ({0}) attempted. HttpContext.Current or HttpContext.Current.Session is null.", new object[] { type });
+                this.Log("Auditing ({0}) attempted. HttpContext.Current or HttpContext.Current.Session is null.", type);
             }
         }
 
@@ -332,30 +332,30 @@ namespace Welririx.Core.License.Audit
 
         internal Result UpdateUser()
         {
-            Result success = Result.Success;
+            Result result = Result.Success;
             // This follows the same savepoint pattern as AddUser, using the update savepoint name.
-            success = base.BeginTransaction("U_1042_4085");
-            if (success.IsSuccess)
+            result = base.BeginTransaction(UpdateSavePoint);
+            if (result.IsSuccess)
             {
                 try
                 {
-                    success = base.UpdateInternal();
-                    if (success.IsSuccess)
+                    result = base.UpdateInternal();
+                    if (result.IsSuccess)
                     {
-                        success = base.CommitTransaction("U_1042_4085");
+                        result = base.CommitTransaction(UpdateSavePoint);
                     }
                     else
                     {
-                        success = success.Add(base.RollBackTransaction("U_1042_4085"));
+                        result = result.Add(base.RollBackTransaction(UpdateSavePoint));
                     }
                 }
                 catch (Exception exception)
                 {
-                    success = success.Add(base.RollBackTransaction("U_1042_4085"));
-                    success = success.Add(new Result(ResultCode.ExceptionUpdating, ResultSeverity.Error, exception));
+                    result = result.Add(base.RollBackTransaction(UpdateSavePoint));
+                    result = result.Add(new Result(ResultCode.ExceptionUpdating, ResultSeverity.Error, exception));
                 }
             }
-            return success;
+            return result;
         }
 
         private void UpdateDetail(AuditUserInformation information, DateTime logoutTime)
