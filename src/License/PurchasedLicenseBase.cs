@@ -293,7 +293,7 @@ namespace Welririx.Core.License
 				Result result = GetChild("Welririx.Core.License.ServerLicenseCollection", "ServerLicenseFK1", out newChild);
 				if (result[0].Code == NewChildCode)
 				{
-					((IServerLicenseCollectionBase)(IServerLicenseCollection)newChild).LicenseKey = _purchasedLicenseBaseData.LICENSEKEY;
+					((IServerLicenseCollectionBase)newChild).LicenseKey = _purchasedLicenseBaseData.LICENSEKEY;
 				}
 				return (IServerLicenseCollection)newChild;
 			}
@@ -310,7 +310,7 @@ namespace Welririx.Core.License
 				Result result = GetChild("Welririx.Core.License.UserLicenseCollection", "UserLicenseFK1", out newChild);
 				if (result[0].Code == NewChildCode)
 				{
-					((IUserLicenseCollectionBase)(IUserLicenseCollection)newChild).License = _purchasedLicenseBaseData.LICENSEKEY;
+					((IUserLicenseCollectionBase)newChild).License = _purchasedLicenseBaseData.LICENSEKEY;
 				}
 				return (IUserLicenseCollection)newChild;
 			}

@@ -230,7 +230,7 @@ namespace Welririx.Core.License
 
                 // Set the component's state to 'Dirty'.
                 if ( ( value == null && _userLicenseBaseData.USRKEY != NullDefault.IntDefault ) || 
-					 ( value != null && _userLicenseBaseData.USRKEY != ((IAccessUserBase)value).UserKey) )
+					 ( value != null && _userLicenseBaseData.USRKEY != value.UserKey) )
                 {
                     _userLicenseBaseData.SetDirty("USRKEY");
 					bFireChangedEvent = true;
@@ -242,15 +242,15 @@ namespace Welririx.Core.License
                     // that we're getting ready to save some data.
                     bFireParentNotifyEvent = true;
                 }
-                if ( value == null || ((IAccessUserBase)value).UserKey == 0 )
+                if ( value == null || value.UserKey == 0 )
                 {
                     RemoveChild("Welririx.Core.AccessControl.AccessUser", "AccessUser");
                     _userLicenseBaseData.USRKEY = 1;
                 }
                 else
                 {
-                    SetChild("Welririx.Core.AccessControl.AccessUser", "AccessUser", (IComponent)value);
-                    _userLicenseBaseData.USRKEY = ((IAccessUserBase)value).UserKey;
+                    SetChild("Welririx.Core.AccessControl.AccessUser", "AccessUser", value);
+                    _userLicenseBaseData.USRKEY = value.UserKey;
                 }
 				_userLicenseBaseData.SetNotNull("USRKEY");
                 if ( bFireParentNotifyEvent )
@@ -370,7 +370,7 @@ namespace Welririx.Core.License
 
                 // Set the component's state to 'Dirty'.
                 if ( ( value == null && _userLicenseBaseData.LICENSEKEY != NullDefault.IntDefault ) || 
-					 ( value != null && _userLicenseBaseData.LICENSEKEY != ((IPurchasedLicenseBase)value).LicenseKey) )
+					 ( value != null && _userLicenseBaseData.LICENSEKEY != value.LicenseKey) )
                 {
                     _userLicenseBaseData.SetDirty("LICENSEKEY");
 					bFireChangedEvent = true;
@@ -382,7 +382,7 @@ namespace Welririx.Core.License
                     // that we're getting ready to save some data.
                     bFireParentNotifyEvent = true;
                 }
-                if ( value == null || ((IPurchasedLicenseBase)value).LicenseKey == 0 )
+                if ( value == null || value.LicenseKey == 0 )
                 {
                     RemoveChild("Welririx.Core.License.PurchasedLicense", "License");
                     _userLicenseBaseData.LICENSEKEY = 0;
@@ -390,8 +390,8 @@ namespace Welririx.Core.License
                 }
                 else
                 {
-                    SetChild("Welririx.Core.License.PurchasedLicense", "License", (IComponent)value);
-                    _userLicenseBaseData.LICENSEKEY = ((IPurchasedLicenseBase)value).LicenseKey;
+                    SetChild("Welririx.Core.License.PurchasedLicense", "License", value);
+                    _userLicenseBaseData.LICENSEKEY = value.LicenseKey;
                     _userLicenseBaseData.SetNotNull("LICENSEKEY");
                 }
                 if ( bFireParentNotifyEvent )
@@ -462,9 +462,9 @@ namespace Welririx.Core.License
             oResult = base.CheckAllRequired();
             if ( AccessUser != null )
             {
-                oSubResult = ((IComponent)AccessUser).CheckRequiredIDs();
+                oSubResult = AccessUser.CheckRequiredIDs();
             }
-            if (AccessUser == null || ((IComponent)AccessUser).IsNullRec || IsNull("USRKEY") || !oSubResult.IsSuccess)
+            if (AccessUser == null || AccessUser.IsNullRec || IsNull("USRKEY") || !oSubResult.IsSuccess)
             {
                 oResult = oResult.Add(oSubResult);
                 oResult = oResult.Add(
@@ -485,9 +485,9 @@ namespace Welririx.Core.License
             }
             if ( License != null )
             {
-                oSubResult = ((IComponent)License).CheckRequiredIDs();
+                oSubResult = License.CheckRequiredIDs();
             }
-            if (License == null || ((IComponent)License).IsNullRec || IsNull("LICENSEKEY") || !oSubResult.IsSuccess)
+            if (License == null || License.IsNullRec || IsNull("LICENSEKEY") || !oSubResult.IsSuccess)
             {
                 oResult = oResult.Add(oSubResult);
                 oResult = oResult.Add(
@@ -512,7 +512,7 @@ namespace Welririx.Core.License
             oResult = base.CheckChildrenInDatabase();
             if ( AccessUser != null )
             {
-                oSubResult = ((IComponent)AccessUser).CheckInDatabase();
+                oSubResult = AccessUser.CheckInDatabase();
                 if ( !oSubResult.IsSuccess )
                 {
                     oResult = oResult.Add(
@@ -523,7 +523,7 @@ namespace Welririx.Core.License
                             )));
                     oResult = oResult.Add(oSubResult);
                 }
-                else if ( IsDirty("USRKEY") && !((IComponent)AccessUser).IsEffective && ((IReadOnlyComponent)AccessUser).IsLoaded )
+                else if ( IsDirty("USRKEY") && !AccessUser.IsEffective && ((IReadOnlyComponent)AccessUser).IsLoaded )
                 {
                     oResult = oResult.Add(
                         new Result(
@@ -541,7 +541,7 @@ namespace Welririx.Core.License
             }
             if ( License != null )
             {
-                oSubResult = ((IComponent)License).CheckInDatabase();
+                oSubResult = License.CheckInDatabase();
                 if ( !oSubResult.IsSuccess )
                 {
                     oResult = oResult.Add(
@@ -552,7 +552,7 @@ namespace Welririx.Core.License
                             )));
                     oResult = oResult.Add(oSubResult);
                 }
-                else if ( IsDirty("LICENSEKEY") && !((IComponent)License).IsEffective && ((IReadOnlyComponent)License).IsLoaded )
+                else if ( IsDirty("LICENSEKEY") && !License.IsEffective && License.IsLoaded )
                 {
                     oResult = oResult.Add(
                         new Result(

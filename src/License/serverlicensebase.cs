@@ -653,7 +653,7 @@ namespace Welririx.Core.License
 					ret = ret.Add(retTmp);
 				}
 				// The parent LicenseKey must be EFFECTIVE.
-				else if(IsDirty("LICENSEKEY") && !LicenseKey.IsEffective && (LicenseKey).IsLoaded)
+				else if(IsDirty("LICENSEKEY") && !LicenseKey.IsEffective && LicenseKey.IsLoaded)
 				{
 					ret = ret.Add(new Result((int)BusinessLogicResultCodes.PARENT_NOT_EFFECTIVE, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", "LicenseKey")));
 				}

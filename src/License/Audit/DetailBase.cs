@@ -118,7 +118,7 @@ namespace Welririx.Core.License.Audit
                 }
                 
                 // Retrieve or create the child object containing the parent key for this record
-                oChildLoadResult = GetChild("Welririx.Core.License.Audit.User", ("AuditUser"), ref oChild, true);
+                oChildLoadResult = GetChild("Welririx.Core.License.Audit.User", "AuditUser", ref oChild, true);
                 
                 // Since child did not already exist, set it up for foreign keyed retrieval
                 if(oChildLoadResult[0].Code == NewChildCode)
@@ -147,7 +147,7 @@ namespace Welririx.Core.License.Audit
 
                 // By default, maintain a null child for this column
                 bool fireEvent = false;
-                if (((value == null && _detailBaseData.AUDITUSERKEY != NullDefault.IntDefault) || (value != null && _detailBaseData.AUDITUSERKEY != ((IUserBase)value).AuditUserKey )))
+                if (((value == null && _detailBaseData.AUDITUSERKEY != NullDefault.IntDefault) || (value != null && _detailBaseData.AUDITUSERKEY != value.AuditUserKey )))
                 {
                     _detailBaseData.SetDirty("AUDITUSERKEY");
                     fireEvent = true;
@@ -155,18 +155,16 @@ namespace Welririx.Core.License.Audit
                     
                 }
 
-                if (value == null || ((IUserBase)value).AuditUserKey == 0)
+                if (value == null || value.AuditUserKey == 0)
                 {
                     RemoveChild("Welririx.Core.License.Audit.User", "AuditUser");
                     _detailBaseData.AUDITUSERKEY = 1;
                 }
                 else
                 {
-                    // Note that we cast the collection to its base type.  This is because we can only
-                    // connect a base component to its parent, not just any object
-                    SetChild("Welririx.Core.License.Audit.User", "AuditUser", (IComponent)value);                    
+                    SetChild("Welririx.Core.License.Audit.User", "AuditUser", value);                    
 
-                    _detailBaseData.AUDITUSERKEY = ((IUserBase)value).AuditUserKey;
+                    _detailBaseData.AUDITUSERKEY = value.AuditUserKey;
                 }
                 _detailBaseData.SetNotNull("AUDITUSERKEY");
                 
@@ -229,7 +227,7 @@ namespace Welririx.Core.License.Audit
             get 
             { 
                 IComponent retVal; 
-                Result result = GetChild("Welririx.Core.License.Audit.LicenseCollection", ("Licenses"), out retVal); 
+                Result result = GetChild("Welririx.Core.License.Audit.LicenseCollection", "Licenses", out retVal); 
                 if(result[0].Code == NewChildCode) 
                 ((ILicenseCollectionBase)retVal).Detail = _detailBaseData.DETAILSKEY; 
                 return (ILicenseCollection)retVal;

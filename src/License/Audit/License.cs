@@ -84,7 +84,7 @@ namespace Welririx.Core.License.Audit
 					// An exception also rolls back to the savepoint, and is wrapped in error 2033
 					// rather than rethrown.
 					result = result.Add(RollBackTransaction(DeleteSavePoint));
-					result = result.Add(new Result(ResultCode.ExceptionDeleting, ResultSeverity.Error, (e)));
+					result = result.Add(new Result(ResultCode.ExceptionDeleting, ResultSeverity.Error, e));
 				}
 			}
 		
@@ -113,7 +113,7 @@ namespace Welririx.Core.License.Audit
 				{
 					result = result.Add(RollBackTransaction(AddSavePoint));
 					// Same pattern as delete, but exceptions are reported as error 2031.
-					result = result.Add(new Result(ResultCode.ExceptionAdding, ResultSeverity.Error, (e)));
+					result = result.Add(new Result(ResultCode.ExceptionAdding, ResultSeverity.Error, e));
 				}
 			}
 		

@@ -150,11 +150,11 @@ namespace Welririx.Core.License.Audit
 				//------------------------------------
 				if(result[0].Code == NewChildCode) 
 				{
-					((IDetailBase)(IDetail)cmpChild).DetailsKey = _licenseBaseData.AUDITDETAILKEY;
+					((IDetailBase)cmpChild).DetailsKey = _licenseBaseData.AUDITDETAILKEY;
 				}
 				else if(cmpChild != null)
 				{
-					_licenseBaseData.AUDITDETAILKEY = ((IDetailBase)(IDetail)cmpChild).DetailsKey;
+					_licenseBaseData.AUDITDETAILKEY = ((IDetailBase)cmpChild).DetailsKey;
 					InternalOnPropertyChanged("AUDITDETAILKEY", _licenseBaseData.AUDITDETAILKEY);
 				}
 				
@@ -171,7 +171,7 @@ namespace Welririx.Core.License.Audit
 				bool bWillNotifyChildAndParent = false;
 				
 				// Determine if it will break any parent/child relationships.
-				if((value == null && _licenseBaseData.AUDITDETAILKEY != NullDefault.IntDefault) || (value != null && _licenseBaseData.AUDITDETAILKEY != ((IDetailBase)value).DetailsKey)) 
+				if((value == null && _licenseBaseData.AUDITDETAILKEY != NullDefault.IntDefault) || (value != null && _licenseBaseData.AUDITDETAILKEY != value.DetailsKey)) 
 				{
 					_licenseBaseData.SetDirty("AUDITDETAILKEY");
 					bWillNotifyChildAndParent = true;
@@ -184,7 +184,7 @@ namespace Welririx.Core.License.Audit
 				//  just set the parent/child to the
 				//  'Details' child.
 				//--------------------------------------
-				if(value == null || ((IDetailBase)value).DetailsKey == 0) 
+				if(value == null || value.DetailsKey == 0) 
 				{
 					RemoveChild("Welririx.Core.License.Audit.Detail", "Detail");
 					_licenseBaseData.AUDITDETAILKEY = 1;
@@ -192,7 +192,7 @@ namespace Welririx.Core.License.Audit
 				else 
 				{
 					SetChild("Welririx.Core.License.Audit.Detail", "Detail", (IComponent)value);
-					_licenseBaseData.AUDITDETAILKEY = ((IDetailBase)value).DetailsKey;
+					_licenseBaseData.AUDITDETAILKEY = value.DetailsKey;
 				}
 				_licenseBaseData.SetNotNull("AUDITDETAILKEY");
 				
