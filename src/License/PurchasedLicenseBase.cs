@@ -136,12 +136,12 @@ namespace Welririx.Core.License
 			set
 			{
 				if (CanAutoLoad("LICENSECONTENT")) LoadByKey();
-				bool PropertyChanged = false;
+				bool notifyChange = false;
 
 				if (_purchasedLicenseBaseData.LICENSECONTENT != value)
 				{
 					_purchasedLicenseBaseData.SetDirty("LICENSECONTENT");
-					PropertyChanged = true;
+					notifyChange = true;
 				}
 
 				if (IsEmptyValue(value))
@@ -154,7 +154,7 @@ namespace Welririx.Core.License
 					_purchasedLicenseBaseData.SetNotNull("LICENSECONTENT");
 					_purchasedLicenseBaseData.LICENSECONTENT = value;
 				}
-				if (PropertyChanged) InternalOnPropertyChanged("LICENSECONTENT", _purchasedLicenseBaseData.LICENSECONTENT);
+				if (notifyChange) InternalOnPropertyChanged("LICENSECONTENT", _purchasedLicenseBaseData.LICENSECONTENT);
 			}
 		}
 
@@ -170,16 +170,16 @@ namespace Welririx.Core.License
 
 			set
 			{
-				bool PropertyChanged = false;
-				bool LicenseKeyChanged = false;
+				bool notifyParent = false;
+				bool notifyChange = false;
 
 				if (_purchasedLicenseBaseData.LICENSEKEY != value)
 				{
 					_purchasedLicenseBaseData.SetDirty("LICENSEKEY");
-					LicenseKeyChanged = true;
+					notifyChange = true;
 					IsValid = false;
 					IsLoaded = false;
-					PropertyChanged = true;
+					notifyParent = true;
 				}
 
 				if (IsEmptyValue(value))
@@ -192,8 +192,8 @@ namespace Welririx.Core.License
 					_purchasedLicenseBaseData.SetNotNull("LICENSEKEY");
 					_purchasedLicenseBaseData.LICENSEKEY = value;
 				}
-				if (PropertyChanged) NotifyParent();
-				if (LicenseKeyChanged) InternalOnPropertyChanged("LICENSEKEY", _purchasedLicenseBaseData.LICENSEKEY);
+				if (notifyParent) NotifyParent();
+				if (notifyChange) InternalOnPropertyChanged("LICENSEKEY", _purchasedLicenseBaseData.LICENSEKEY);
 			}
 		}
 
@@ -211,12 +211,12 @@ namespace Welririx.Core.License
 			set
 			{
 				if (CanAutoLoad("LICENSENAME")) LoadByKey();
-				bool PropertyChanged = false;
+				bool notifyChange = false;
 
 				if (_purchasedLicenseBaseData.LICENSENAME != value)
 				{
 					_purchasedLicenseBaseData.SetDirty("LICENSENAME");
-					PropertyChanged = true;
+					notifyChange = true;
 					IsValid = false;
 					if (IsEmptyValue(value))
 					{
@@ -234,7 +234,7 @@ namespace Welririx.Core.License
 					_purchasedLicenseBaseData.SetNotNull("LICENSENAME");
 					_purchasedLicenseBaseData.LICENSENAME = value;
 				}
-				if (PropertyChanged) InternalOnPropertyChanged("LICENSENAME", _purchasedLicenseBaseData.LICENSENAME);
+				if (notifyChange) InternalOnPropertyChanged("LICENSENAME", _purchasedLicenseBaseData.LICENSENAME);
 			}
 		}
 		///<summary>
@@ -251,12 +251,12 @@ namespace Welririx.Core.License
 			set
 			{
 				if (CanAutoLoad("LICENSETYPE")) LoadByKey();
-				bool PropertyChanged = false;
+				bool notifyChange = false;
 
 				if (_purchasedLicenseBaseData.LICENSETYPE != value)
 				{
 					_purchasedLicenseBaseData.SetDirty("LICENSETYPE");
-					PropertyChanged = true;
+					notifyChange = true;
 					IsValid = false;
 					if (IsEmptyValue(value))
 					{
@@ -274,7 +274,7 @@ namespace Welririx.Core.License
 					_purchasedLicenseBaseData.SetNotNull("LICENSETYPE");
 					_purchasedLicenseBaseData.LICENSETYPE = value;
 				}
-				if (PropertyChanged) InternalOnPropertyChanged("LICENSETYPE", _purchasedLicenseBaseData.LICENSETYPE);
+				if (notifyChange) InternalOnPropertyChanged("LICENSETYPE", _purchasedLicenseBaseData.LICENSETYPE);
 			}
 		}
 

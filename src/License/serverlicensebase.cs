@@ -417,19 +417,19 @@ namespace Welririx.Core.License
 				//Set the data value.
 
 				//Only flag dirty if there is a value change	
+				bool bNotifyParent = false;
 				bool bNotify = false;
-				bool bNotify2 = false;
 				
 				if (_serverLicenseBaseData.SERVERLICENSEKEY != value)
 				{
 					_serverLicenseBaseData.SetDirty("SERVERLICENSEKEY");
 
-					bNotify2 = true;
+					bNotify = true;
 
 					IsValid = false;
 					IsLoaded = false;
 
-					bNotify = true;
+					bNotifyParent = true;
 				}
 				
 				if (IsEmptyValue(value))
@@ -448,12 +448,12 @@ namespace Welririx.Core.License
 				//because some controls on the parent will
 				//actually use the data value and must see
 				//the value that was just updated.
-				if(bNotify)
+				if(bNotifyParent)
 				{
 					NotifyParent();
 				}
 
-				if(bNotify2)
+				if(bNotify)
 				{
 					InternalOnPropertyChanged("SERVERLICENSEKEY", _serverLicenseBaseData.SERVERLICENSEKEY);
 				}

@@ -186,15 +186,15 @@ namespace Welririx.Core.License.Audit
 
             set
             {
+                bool notifyParent = false;
                 bool fireEvent = false;
-                bool fireEvent2 = false;
                 if (_detailBaseData.DETAILSKEY != value )
                 {
                     _detailBaseData.SetDirty("DETAILSKEY");
-                    fireEvent2 = true;
+                    fireEvent = true;
                     IsValid = false;
                     IsLoaded = false;
-                    fireEvent = true;
+                    notifyParent = true;
                 }
 
                 if (IsEmptyValue(value))
@@ -210,12 +210,12 @@ namespace Welririx.Core.License.Audit
 
                 
                 // Notify parent that our parent key was changed
-                if (fireEvent)
+                if (notifyParent)
                 {
                     // happens if this object's key column(s) updated
                     NotifyParent();
                 }
-                if (fireEvent2)
+                if (fireEvent)
                 {
                     InternalOnPropertyChanged("DETAILSKEY", _detailBaseData.DETAILSKEY );
                 }

@@ -70,11 +70,11 @@ namespace Welririx.Core.License.Audit
 			{   
 				if (CanAutoLoad("AUDITUSERKEY"))
 					this.LoadByKey();
-				bool oldValue = false;
+				bool raiseEvent = false;
 				if (_detailBaseData.AUDITUSERKEY != value)
 				{
 					_detailBaseData.SetDirty("AUDITUSERKEY");
-					oldValue = true;
+					raiseEvent = true;
 				}
 				if (IsEmptyValue(value))
 				{
@@ -86,7 +86,7 @@ namespace Welririx.Core.License.Audit
 					_detailBaseData.SetNotNull("AUDITUSERKEY");
 					_detailBaseData.AUDITUSERKEY = value;
 				}
-				if (oldValue)
+				if (raiseEvent)
 					InternalOnPropertyChanged("AUDITUSERKEY", _detailBaseData.AUDITUSERKEY);
 			}
 		}
@@ -102,7 +102,7 @@ namespace Welririx.Core.License.Audit
 			}
 			set
 			{   
-				bool oldValue = false;
+				bool notifyParent = false;
 				bool raiseEvent = false;
 				if (_detailBaseData.DETAILSKEY != value)
 				{
@@ -110,7 +110,7 @@ namespace Welririx.Core.License.Audit
 					raiseEvent = true;
 					IsValid = false;
 					IsLoaded = false;
-					oldValue = true;
+					notifyParent = true;
 				}
 				if (IsEmptyValue(value))
 				{
@@ -122,7 +122,7 @@ namespace Welririx.Core.License.Audit
 					_detailBaseData.SetNotNull("DETAILSKEY");
 					_detailBaseData.DETAILSKEY = value;
 				}
-				if (oldValue)
+				if (notifyParent)
 					NotifyParent();
 				if (raiseEvent)
 					InternalOnPropertyChanged("DETAILSKEY", _detailBaseData.DETAILSKEY);

@@ -168,13 +168,13 @@ namespace Welririx.Core.License.Audit
 				//---------------------------------------
 				if(CanAutoLoad("AUDITDETAILKEY") == true)
 					LoadByKey();
-				bool bWillNotifyChildAndParent = false;
+				bool notify = false;
 				
 				// Determine if it will break any parent/child relationships.
 				if((value == null && _licenseBaseData.AUDITDETAILKEY != NullDefault.IntDefault) || (value != null && _licenseBaseData.AUDITDETAILKEY != value.DetailsKey)) 
 				{
 					_licenseBaseData.SetDirty("AUDITDETAILKEY");
-					bWillNotifyChildAndParent = true;
+					notify = true;
 				}
 
 				//--------------------------------------
@@ -200,7 +200,7 @@ namespace Welririx.Core.License.Audit
 				//  If the parent/child relationship is broken,
 				//  then notify everyone we bean changed.
 				//--------------------------------------
-				if(bWillNotifyChildAndParent == true)
+				if(notify == true)
 					InternalOnPropertyChanged("AUDITDETAILKEY", _licenseBaseData.AUDITDETAILKEY);
 			}
 		}
@@ -226,17 +226,17 @@ namespace Welririx.Core.License.Audit
 				
 			set 
 			{
-				bool notify = false;       // Only notify if necessary.
-				bool notifyChild = false;  // Notify child or not
+				bool notifyParent = false;       // Only notify if necessary.
+				bool notify = false;
 				
 				// Determine if it will break any parent/child relationships.
 				if( _licenseBaseData.LICENSESKEY != value )
 				{
 					_licenseBaseData.SetDirty("LICENSESKEY");
-					notifyChild = true;
+					notify = true;
 					IsValid = false;
 					IsLoaded = false;
-					notify=true;
+					notifyParent = true;
 				}
 				
 				if(IsEmptyValue(value)) 
@@ -255,11 +255,11 @@ namespace Welririx.Core.License.Audit
 				//  then notify everyone that something
 				// important bean changed.
 				//--------------------------------------
-				if(notify == true)
+				if(notifyParent == true)
 				{
 					NotifyParent();
 				}
-				if(notifyChild == true)
+				if(notify == true)
 				{
 					InternalOnPropertyChanged("LICENSESKEY", _licenseBaseData.LICENSESKEY);
 				}
@@ -297,14 +297,14 @@ namespace Welririx.Core.License.Audit
 				//---------------------------------------
 				if(CanAutoLoad("LICENSENAME") == true)
 					LoadByKey();
-				bool detected = false; 
+				bool notify = false; 
                 
 				
 				// Determine if it will break any parent/child relationships.
 				if(_licenseBaseData.LICENSENAME != value) 
 				{
 					_licenseBaseData.SetDirty("LICENSENAME");
-					detected = true;
+					notify = true;
 				}
 				
 				if(IsEmptyValue(value)) 
@@ -323,7 +323,7 @@ namespace Welririx.Core.License.Audit
 				//  then notify everyone that something
 				// important bean changed.
 				//--------------------------------------
-				if(detected == true)
+				if(notify == true)
 				{
 					InternalOnPropertyChanged("LICENSENAME", _licenseBaseData.LICENSENAME);
 				}

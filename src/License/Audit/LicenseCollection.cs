@@ -37,10 +37,10 @@ namespace Welririx.Core.License.Audit {
             }
             set {
                 if (CanAutoLoad("AUDITDETAILKEY")) { LoadByKey(); }
-                bool nufld = false;
+                bool isChanged = false;
                 if (_licenseBaseData.AUDITDETAILKEY != value) {
                     _licenseBaseData.SetDirty("AUDITDETAILKEY");
-                    nufld = true;
+                    isChanged = true;
                 }
                 if (Component.IsEmptyValue(value)) {
                     _licenseBaseData.SetNull("AUDITDETAILKEY");
@@ -50,21 +50,21 @@ namespace Welririx.Core.License.Audit {
                     _licenseBaseData.SetNotNull("AUDITDETAILKEY");
                     _licenseBaseData.AUDITDETAILKEY = value;
                 }
-                if (nufld) { InternalOnPropertyChanged("AUDITDETAILKEY", _licenseBaseData.AUDITDETAILKEY); }
+                if (isChanged) { InternalOnPropertyChanged("AUDITDETAILKEY", _licenseBaseData.AUDITDETAILKEY); }
             }
         }
 
         public virtual int LicenseKey {
             get { return _licenseBaseData.LICENSESKEY; }
             set {
-                bool nufld = false;
-                bool nunl = false;
+                bool isChanged = false;
+                bool needsNotify = false;
                 if (_licenseBaseData.LICENSESKEY != value) {
                     _licenseBaseData.SetDirty("LICENSESKEY");
-                    nunl = true;
+                    needsNotify = true;
                     IsValid = false;
                     IsLoaded = false;
-                    nufld = true;
+                    isChanged = true;
                 }
                 if (Component.IsEmptyValue(value)) {
                     _licenseBaseData.SetNull("LICENSESKEY");
@@ -74,8 +74,8 @@ namespace Welririx.Core.License.Audit {
                     _licenseBaseData.SetNotNull("LICENSESKEY");
                     _licenseBaseData.LICENSESKEY = value;
                 }
-                if (nufld) { NotifyParent(); }
-                if (nunl) { InternalOnPropertyChanged("LICENSESKEY", _licenseBaseData.LICENSESKEY); }
+                if (isChanged) { NotifyParent(); }
+                if (needsNotify) { InternalOnPropertyChanged("LICENSESKEY", _licenseBaseData.LICENSESKEY); }
             }
         }
 
