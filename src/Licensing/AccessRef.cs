@@ -24,12 +24,10 @@ namespace Welririx.Core.Licensing
             // Layout is 8 bytes: id at 0, class byte at 2, module id at 3, suffix byte at 5,
             // extension at 6.
             uAccId = System.BitConverter.ToUInt16(myByte, 0);
-            byte b = myByte[2];
-            this.cModClass = (char) b;
+            this.cModClass = (char) myByte[2];
             // Module id starts at odd offset 3, straddling bytes 3 and 4.
             this.uModId = System.BitConverter.ToUInt16(myByte, 3);
-            b = myByte[5];
-            this.cModSuffix = (char) b;
+            this.cModSuffix = (char) myByte[5];
             // Reads bytes 6 and 7, so the array needs at least 8 bytes or this throws.
             this.uModExt = System.BitConverter.ToUInt16(myByte, 6);
         }
