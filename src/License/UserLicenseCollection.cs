@@ -39,10 +39,9 @@ namespace Welririx.Core.License
 
             DataSetPager dsPager = null;
             CDBSchema iSchema = null;
-            DBOperativeCollection orderBy = new DBOperativeCollection();
-            // Despite its name, this collection holds the filter that limits rows to the given
-            // license key.
-            orderBy.Add(new IDOperativeByCommonID("Core.License", "UserLicense.License.LicenseKey",
+            DBOperativeCollection filter = new DBOperativeCollection();
+            // The filter limits rows to the given license key.
+            filter.Add(new IDOperativeByCommonID("Core.License", "UserLicense.License.LicenseKey",
                 licKey));
             DBOperativeCollection selectColumns = new DBOperativeCollection();
             selectColumns.Add(new IDOperativeByCommonID("Core.License", "UserLicense.AccessUser.UserKey"));
@@ -64,7 +63,7 @@ namespace Welririx.Core.License
             d.Init(iSchema, Provider);
 
             // Get the list of licensed users
-            ret = d.Select_AsSingleTable(selectColumns, orderBy, ref dsPager);
+            ret = d.Select_AsSingleTable(selectColumns, filter, ref dsPager);
             if (ret.IsSuccess)
             {
                 // Process each record and store it
@@ -164,9 +163,9 @@ namespace Welririx.Core.License
 
             DataSetPager dsPager = null;
             CDBSchema iSchema = null;
-            DBOperativeCollection orderBy = new DBOperativeCollection();
-            // As in GetUsersList, this collection is used as the filter, here on the user key.
-            orderBy.Add(new IDOperativeByCommonID("Core.License",
+            DBOperativeCollection filter = new DBOperativeCollection();
+            // As in GetUsersList, the filter is on the key, here the user key.
+            filter.Add(new IDOperativeByCommonID("Core.License",
                 "UserLicense.AccessUser.UserKey", userKey));
             DBOperativeCollection selectColumns = new DBOperativeCollection();
             selectColumns.Add(new IDOperativeByCommonID("Core.License",
@@ -187,7 +186,7 @@ namespace Welririx.Core.License
             d.Init(iSchema, Provider);
 
             // Get the list of licenses for the user
-            ret = d.Select_AsSingleTable(selectColumns, orderBy, ref dsPager);
+            ret = d.Select_AsSingleTable(selectColumns, filter, ref dsPager);
             if (ret.IsSuccess)
             {
                 // Process each record and store it
