@@ -401,7 +401,7 @@ namespace Welririx.Core.License.Audit
 					this.LoadByKey();
 				}
 				bool hadPostPropertyChangedEvent = false;
-				if ((value == null && _userBaseData.USERKEY != NullDefault.IntDefault) || (value != null && _userBaseData.USERKEY != ((Welririx.Core.AccessControl.IAccessUserBase)value).UserKey))
+				if ((value == null && _userBaseData.USERKEY != NullDefault.IntDefault) || (value != null && _userBaseData.USERKEY != value.UserKey))
 				{
 					_userBaseData.SetDirty("USERKEY");
 					hadPostPropertyChangedEvent = true;
@@ -412,10 +412,10 @@ namespace Welririx.Core.License.Audit
 						AuditUserKey = NullDefault.IntDefault;
 					}
 				}
-				if (value != null && ((Welririx.Core.AccessControl.IAccessUserBase)value).UserKey != 0)
+				if (value != null && value.UserKey != 0)
 				{
 					this.SetChild("Welririx.Core.AccessControl.AccessUser", "User", value);
-					_userBaseData.USERKEY = ((Welririx.Core.AccessControl.IAccessUserBase)value).UserKey;
+					_userBaseData.USERKEY = value.UserKey;
 				}
 				else
 				{
