@@ -212,11 +212,11 @@ namespace Welririx.Core.License
                 if ( oResult[0].Code == NewChildCode )
                 {
                     // This component was not loaded using a key AND we're creating a new child...
-                    ((IAccessUserBase)((IAccessUser)oComponent)).UserKey = _userLicenseBaseData.USRKEY;
+                    ((IAccessUser)oComponent).UserKey = _userLicenseBaseData.USRKEY;
                 }
                 else if ( oComponent != null )
                 {
-                    _userLicenseBaseData.USRKEY = ((IAccessUserBase)((IAccessUser)oComponent)).UserKey;
+                    _userLicenseBaseData.USRKEY = ((IAccessUser)oComponent).UserKey;
 
 					// Notify listeners the column attribute value changed.
 					InternalOnPropertyChanged("USRKEY", _userLicenseBaseData.USRKEY);
@@ -345,7 +345,7 @@ namespace Welririx.Core.License
                 if ( oResult[0].Code == NewChildCode )
                 {
                     // This component was not loaded using a key AND we're creating a new child...
-                    ((IPurchasedLicenseBase)((IPurchasedLicense)oComponent)).LicenseKey = _userLicenseBaseData.LICENSEKEY;
+                    ((IPurchasedLicense)oComponent).LicenseKey = _userLicenseBaseData.LICENSEKEY;
                 }
                 else if ( oComponent == null )
                 {
@@ -356,7 +356,7 @@ namespace Welririx.Core.License
                 }
                 else
                 {
-                    _userLicenseBaseData.LICENSEKEY = ((IPurchasedLicenseBase)((IPurchasedLicense)oComponent)).LicenseKey;
+                    _userLicenseBaseData.LICENSEKEY = ((IPurchasedLicense)oComponent).LicenseKey;
 
 					// Notify listeners the column attribute value changed.
 					InternalOnPropertyChanged("LICENSEKEY", _userLicenseBaseData.LICENSEKEY);
